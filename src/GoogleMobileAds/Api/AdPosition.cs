@@ -1,0 +1,20 @@
+#region
+
+
+#endregion
+
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    ///     The position at which to place a banner ad.
+    /// </summary>
+    public enum AdPosition
+    {
+        Top = 0,
+        Bottom = 1,
+        TopLeft = 2,
+        TopRight = 3,
+        BottomLeft = 4,
+        BottomRight = 5
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class UnityAnalyticsIntegration : MonoBehaviour
+{
+    /// <summary>
+    /// Empty; analytics events are sent from GameScenarioScript.
+    /// </summary>
+    void Start()
+    {
+    }
+}
