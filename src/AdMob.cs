@@ -16,7 +16,7 @@ public class AdMob : MonoBehaviour
 
 	void Awake()
 	{
-		if (instance != null && instance != this) Destroy(this);
+		if (instance != null && instance != this) Destroy(gameObject);
 		else
 		{
 			instance = this;
@@ -49,6 +49,9 @@ public class AdMob : MonoBehaviour
 	{
         if (GameScenarioScript.adsCount == 1)
         {
+            if (interstitial != null) {
+                interstitial.Destroy();
+            }
             interstitial = new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
             // Create an empty ad request.
             AdRequest request = new AdRequest.Builder().Build();

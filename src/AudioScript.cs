@@ -5,11 +5,11 @@ public class AudioScript : MonoBehaviour {
     public static AudioScript instance = null;
     
     /// <summary>
-    /// The first instance is kept across scene loads; later copies remove this component.
+    /// The first instance is kept across scene loads; later copies destroy their object.
     /// </summary>
     void Awake()
     {
-        if (instance != null && instance != this) Destroy(this);
+        if (instance != null && instance != this) Destroy(gameObject);
         else
         {
             instance = this;

@@ -4,10 +4,12 @@ using System.Collections;
 public class PowerCellScript : MonoBehaviour
 {
     private RectTransform myRect;
+    private Vector3 restScale;
 
     void Start()
     {
         myRect = GetComponent<RectTransform>();
+        restScale = myRect.localScale;
     }
 
     public void Increase()
@@ -16,7 +18,7 @@ public class PowerCellScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Pops the cell to 1.2 scale, then snaps back to the scale it started from.
+    /// Pops the cell to 1.2 scale, then snaps back to the scale the cell had at Start.
     /// </summary>
     IEnumerator FastIncrease()
     {
@@ -31,7 +33,7 @@ public class PowerCellScript : MonoBehaviour
             myRect.localScale = Vector3.Lerp(currentScale, destScale, timeFactor);
             yield return new WaitForSeconds(0.03f);
         }
-        myRect.localScale = currentScale;
+        myRect.localScale = restScale;
         yield return null;
     }
 
@@ -55,7 +57,7 @@ public class PowerCellScript : MonoBehaviour
             myRect.localScale = Vector3.Lerp(currentScale, destScale, timeFactor);
             yield return new WaitForSeconds(0.03f);
         }
-        myRect.localScale = currentScale;
+        myRect.localScale = restScale;
         yield return null;
     }
 }

@@ -175,6 +175,7 @@ public class GameTests
         Assert.Equal("Game", Engine.Scene);
         Assert.Equal(0, GameScenarioScript.score);
         Assert.Equal(3, GameScenarioScript.windStrength);
+        Assert.Single(Engine.Objects, g => g.name == "Music");
     }
 
     [Fact]
