@@ -68,11 +68,11 @@ public static class Program
                 Input.mousePosition = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0f);
                 touchArea.Drag();
                 return true;
-            case "touch" when words.Length == 3 && Collider(words[1]) != null && Collider(words[2]) != null:
-                Engine.Touch(Collider(words[1]), Collider(words[2]));
+            case "touch" when words.Length == 3 && Collider(words[1]) is Collider2D a && Collider(words[2]) is Collider2D b:
+                Engine.Touch(a, b);
                 return true;
-            case "tap" when button != null && Find<NavigationScript>() != null:
-                button.Invoke(Find<NavigationScript>(), null);
+            case "tap" when button != null && Find<NavigationScript>() is NavigationScript buttons:
+                button.Invoke(buttons, null);
                 return true;
             case "show" when words.Length == 1:
                 Show();
