@@ -33,7 +33,7 @@ public class GameScenarioScript : MonoBehaviour {
         windStrength = 3;
         flowerActive = false;
         // Rises as the screen gets less tall: 16:9 clamps to 1, 3:2 gives 1.5, 4:3 clamps to 2.
-        screenFactor = Mathf.Clamp((1.8f - (float)Screen.height / (float)(Screen.width)) * 5 , 1,2);
+        screenFactor = Mathf.Clamp((1.8f - (float)Screen.height / Screen.width) * 5 , 1,2);
         DefineIsTablet();
         gameTime = Time.time;
         Analytics.CustomEvent("gameStart", new Dictionary<string, object>
@@ -55,9 +55,8 @@ public class GameScenarioScript : MonoBehaviour {
         if (screenDPI == 0) {
             screenDPI = 96f;
         }
-        float screenInches;
-        screenInches = Mathf.Sqrt(
-            (float)(Screen.width * Screen.width) + (float)(Screen.height * Screen.height)) / screenDPI;
+        float screenInches = Mathf.Sqrt(
+            Screen.width * Screen.width + Screen.height * Screen.height) / screenDPI;
         if (screenInches >= 6f)
         {
             scaleFactor = 2.5f;
