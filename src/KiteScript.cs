@@ -11,7 +11,7 @@ public class KiteScript : MonoBehaviour {
 	
 	Vector3 currentPos;
 	Vector3 futurePos;
-	Vector3 floatingSpeed = new Vector3(0,0,0);
+	Vector3 floatingSpeed = Vector3.zero;
 	Vector3 swaySpeed = new Vector3(0,0,0.5f);
 
 	// Use this for initialization
