@@ -1,8 +1,3 @@
-#region
-
-
-#endregion
-
 namespace GoogleMobileAds.Common
 {
     // Interface for a native component to inform its monobehaviour of ad events.
