@@ -47,11 +47,11 @@ public class AdMob : MonoBehaviour
     /// </summary>
     public static void LoadInterstitial()
 	{
+        if (interstitial != null) {
+            interstitial.Destroy();
+        }
         if (GameScenarioScript.adsCount == 1)
         {
-            if (interstitial != null) {
-                interstitial.Destroy();
-            }
             interstitial = new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
             // Create an empty ad request.
             AdRequest request = new AdRequest.Builder().Build();
@@ -60,9 +60,6 @@ public class AdMob : MonoBehaviour
         }
         else
         {
-            if (interstitial != null) {
-                interstitial.Destroy();
-            }
             GameScenarioScript.adsCount--;
         }
 	}
